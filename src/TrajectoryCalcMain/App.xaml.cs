@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace TrajectoryCalcMain
+{
+    public partial class App : Application
+    {
+    }
+}
