@@ -336,9 +336,7 @@ namespace TrajectoryCalcMain
         {
             // World coordinates are scaled to pixels, and dividing by the distance factor puts
             // them in the selected display unit.
-            x = x * (MyGraphModel.Get_Pixels_Per_Unit() + MyGraphModel.X_Zero) * (1 / DistanceConversionFactor);
-            y = y * (MyGraphModel.Get_Pixels_Per_Unit() + MyGraphModel.Y_Zero) * (1 / DistanceConversionFactor);
-            return new System.Drawing.Point((int)x, (int)y);
+            return (System.Drawing.Point)MyGraphModel.TransfromPoint(new Point2D(x, y), DistanceConversionFactor);
         }
 
         //Animation and Physics Calcs

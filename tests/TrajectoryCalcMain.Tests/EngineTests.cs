@@ -48,12 +48,17 @@ namespace TrajectoryCalcMain.Tests
         [InlineData(AxisLayoutX.Center, AxisLayoutY.Center, 400, 280)]
         [InlineData(AxisLayoutX.BottomAlign, AxisLayoutY.LeftAlign, 40, 40)]
         [InlineData(AxisLayoutX.BottomAttached, AxisLayoutY.LeftAttached, 0, 0)]
-        public void AxisZerosFollowTheLayout(AxisLayoutX xLayout, AxisLayoutY yLayout, int xZero, int yZero)
+        public void AxisZerosFollowTheLayoutAndPlaceTheOrigin(AxisLayoutX xLayout, AxisLayoutY yLayout, int xZero, int yZero)
         {
             var model = new GraphModel(800, 600);
             model.SetAxisLayout(xLayout, yLayout);
             Assert.Equal(xZero, model.X_Zero);
             Assert.Equal(yZero, model.Y_Zero);
+
+            var origin = model.TransfromPoint(new Point2D(0, 0));
+            var point = model.TransfromPoint(new Point2D(10, 5));
+            Assert.Equal((xZero, yZero), (origin.X, origin.Y));
+            Assert.Equal((xZero + 40d, yZero + 20d), (point.X, point.Y));
         }
 
         [Theory]

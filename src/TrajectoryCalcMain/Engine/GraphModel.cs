@@ -222,9 +222,8 @@ namespace TrajectoryCalcMain.Engine
         /// </summary>
         public Point2D TransfromPoint(Point2D p, double conversion_factor = 1)
         {
-            // The zero offset is added to the scale before multiplying, not added to the product.
-            var real_x = p.X * (Get_Pixels_Per_Unit() + X_Zero) * (1d / conversion_factor);
-            var real_y = p.Y * (Get_Pixels_Per_Unit() + Y_Zero) * (1d / conversion_factor);
+            var real_x = X_Zero + p.X * Get_Pixels_Per_Unit() * (1d / conversion_factor);
+            var real_y = Y_Zero + p.Y * Get_Pixels_Per_Unit() * (1d / conversion_factor);
             return new Point2D(real_x, real_y);
         }
 
