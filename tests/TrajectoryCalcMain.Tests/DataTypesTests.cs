@@ -34,15 +34,20 @@ namespace TrajectoryCalcMain.Tests
             Assert.Equal(5, v.Magnitude());
             Assert.Equal("√25", v.MagnitudeAsString());
             Assert.Equal("<3/5, 4/5>", Vector2D.NormalizeToString(v));
+
+            var unit = Vector2D.Normalize(new Vector2D(1, 1));
+            Assert.Equal(1, unit.Magnitude(), 12);
         }
 
         [Fact]
-        public void RotateTurnsCounterClockwise()
+        public void RotateAndAngleTurnCounterClockwiseFromTheXAxis()
         {
             var v = new Vector2D(1, 0);
+            Assert.Equal(0, v.Angle());
             v.RotateUsingDegrees(90);
             Assert.Equal(0, v.X, 12);
             Assert.Equal(1, v.Y, 12);
+            Assert.Equal(90, v.AngleInDegrees(), 12);
         }
 
         [Fact]

@@ -73,7 +73,7 @@ namespace Phys2D.DataTypes
 
         public double Angle()
         {
-            return Math.Atan2(X, Y);
+            return Math.Atan2(Y, X);
         }
 
         public double AngleInDegrees()
@@ -155,18 +155,16 @@ namespace Phys2D.DataTypes
 
         public static Vector2D Normalize(Vector2D v)
         {
-            // The magnitude is rounded to two decimals before dividing. For example, (1, 1)
-            // divides by 1.41 rather than √2, so the result's length is only close to 1. A zero
-            // vector yields NaN components.
-            double magnitute = Math.Round(Vector2D.Magnitude(v), 2);
+            // A zero vector yields NaN components.
+            double magnitute = Vector2D.Magnitude(v);
             return new Vector2D(v.X / magnitute, v.Y / magnitute);
         }
 
         public static string NormalizeToString(Vector2D v)
         {
             string normVString = "";
-            // Uses the same two-decimal rounding as Normalize. For example, (3, 4) gives "<3/5,
-            // 4/5>", with the division left unevaluated.
+            // The magnitude is rounded to two decimals for display. For example, (3, 4) gives
+            // "<3/5, 4/5>", with the division left unevaluated.
             double magnitute = Math.Round(Vector2D.Magnitude(v), 2);
             normVString += "<" + v.X.ToString() + "/" + magnitute.ToString() + ", "
                 + v.Y.ToString() + "/" + magnitute.ToString() + ">";
