@@ -428,10 +428,8 @@ namespace TrajectoryCalcMain
             try
             {
                 string sInitialY = HeightComboBox.Text;
-                // Only whole numbers are accepted here, because of int.Parse. Text like "1.5"
-                // fails to parse and leaves the previous height unchanged. The value is then
-                // converted to metres.
-                TrajectorySetup.InitialCenter.Y = int.Parse(sInitialY) * DistanceConversionFactor;
+                // The value is converted to metres.
+                TrajectorySetup.InitialCenter.Y = double.Parse(sInitialY) * DistanceConversionFactor;
                 DrawTrajectorySetup();
             }
             catch (Exception) { }
@@ -455,7 +453,7 @@ namespace TrajectoryCalcMain
             VelocityNumberLabel.Content = Math.Round(traj.InitialVelocity * (1 / VelocityConversionFactor), 2);
             // The angle is stored in radians and shown in degrees.
             AngleNumberLabel.Content = Math.Round(traj.InitialAngle * 180 / Math.PI, 2);
-            InitialHeightNumberLabel.Content = traj.InitialCenter.Y;
+            InitialHeightNumberLabel.Content = Math.Round(traj.InitialCenter.Y * (1 / DistanceConversionFactor), 2);
 
             double t = traj.FlightTime();
             double range = traj.Range();
