@@ -31,11 +31,7 @@ namespace TrajectoryCalcMain.Engine
         }
         public readonly static Color BLACK = Color.FromArgb(255, 0, 0, 0);
         public readonly static Color WHITE = Color.FromArgb(255, 255, 255, 255);
-        /// <summary>
-        /// FromArgb takes alpha first, so this colour is half transparent with a strong blue
-        /// channel.
-        /// </summary>
-        public readonly static Color GREY = Color.FromArgb(128, 128, 128, 255);
+        public readonly static Color GREY = Color.FromArgb(255, 128, 128, 128);
 
         public readonly static Color RED = Color.FromArgb(255, 255, 0, 0);
         public readonly static Color ORANGE = Color.FromArgb(255, 255, 128, 0);
