@@ -113,9 +113,9 @@ namespace TrajectoryCalcMain.Engine
 
         public static double FlightTime(double V_0, double angle, double g)
         {
-            // Assumes a launch and landing at the same height. With a negative g, the result is
-            // negative.
-            return 2 * V_0 * Math.Sin(angle) / g;
+            // Assumes a launch and landing at the same height. The sign of g is discarded, as in
+            // MaxHeight.
+            return 2 * V_0 * Math.Sin(angle) / Math.Abs(g);
         }
 
         public static double FlightTime(double Vy_0, double y_0, double y, double g)
@@ -128,7 +128,7 @@ namespace TrajectoryCalcMain.Engine
 
         public static double Range(double V_0, double angle, double g)
         {
-            return Math.Pow(V_0, 2) * Math.Sin(2 * angle) / g;
+            return Math.Pow(V_0, 2) * Math.Sin(2 * angle) / Math.Abs(g);
         }
 
         public static double Range(double Vx_0, double flight_time)
