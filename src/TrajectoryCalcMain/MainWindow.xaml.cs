@@ -617,6 +617,7 @@ namespace TrajectoryCalcMain
             // Text that is not a whole number is ignored, and the grid keeps its current step.
             MyGraphModel.Grid_Number_Step = n;
             Redraw();
+            PixelsPerUnitTextBox.Text = MyGraphModel.Get_Pixels_Per_Unit().ToString();
         }
 
         private void ShowGridCheckBox_Click(object sender, RoutedEventArgs e)

@@ -31,11 +31,13 @@ namespace TrajectoryCalcMain.Tests
         }
 
         [Fact]
-        public void ZoomAndResizeKeepTheLayout()
+        public void ZoomAndGridNumbersSetPixelsPerUnitAndKeepTheLayout()
         {
             var model = WindowModel();
             model.SetGridStep(50);
             Assert.Equal(5, model.Get_Pixels_Per_Unit());
+            model.Grid_Number_Step = 5;
+            Assert.Equal(10, model.Get_Pixels_Per_Unit());
             model.SetSize(1000, 700);
             Assert.Equal(AxisLayoutX.BottomAttached, model.XLayout);
             Assert.Equal(AxisLayoutY.LeftAttached, model.YLayout);
