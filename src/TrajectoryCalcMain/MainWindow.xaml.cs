@@ -361,9 +361,7 @@ namespace TrajectoryCalcMain
         private Point2D GetNewPoint(Trajectory ball, double dt)
         {
 
-            // The horizontal position starts from 0 rather than from InitialCenter.X, so the
-            // animated ball always starts at x = 0.
-            double x = Trajectory.TrajectoryPosition_X(0, ball.InitialVelocityAxis.X, dt);
+            double x = Trajectory.TrajectoryPosition_X(ball.InitialCenter.X, ball.InitialVelocityAxis.X, dt);
             double y = Trajectory.TrajectoryPosition_Y(ball.InitialCenter.Y, ball.InitialVelocityAxis.Y, dt, World.G);
 
             //return the new point

@@ -50,9 +50,7 @@ namespace TrajectoryCalcMain.Engine
 
         public Point2D CalculatePoint(double dt)
         {
-            // X starts from 0, not InitialCenter.X, so the horizontal origin is always the launch
-            // column.
-            double x = TrajectoryPosition_X(0, InitialVelocityAxis.X, dt);
+            double x = TrajectoryPosition_X(InitialCenter.X, InitialVelocityAxis.X, dt);
             double y = TrajectoryPosition_Y(InitialCenter.Y, InitialVelocityAxis.Y, dt, G);
 
             return new Point2D(x, y);
