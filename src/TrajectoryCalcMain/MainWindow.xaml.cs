@@ -437,9 +437,9 @@ namespace TrajectoryCalcMain
         {
             try
             {
-                // The typed gravity is written into World.G as entered. No unit conversion is
-                // applied.
-                World.G = Double.Parse(GravityTextBox.Text);
+                // The typed gravity is stored as negative (downward), as World.G expects, so 9.8
+                // and -9.8 mean the same. No unit conversion is applied.
+                World.G = -Math.Abs(Double.Parse(GravityTextBox.Text));
             }
             catch (Exception) { }
         }
