@@ -56,7 +56,8 @@ namespace TrajectoryCalcMain
             InitializeComponent();
             // At construction the canvas has not been laid out yet, so ActualWidth and
             // ActualHeight are 0. The real size arrives through MyCanvas_SizeChanged.
-            MyGraphModel = new GraphModel(MyCanvas.ActualWidth, MyCanvas.ActualHeight, 40, 2, 2);
+            MyGraphModel = new GraphModel(MyCanvas.ActualWidth, MyCanvas.ActualHeight, GraphModel.Default_Grid_Step,
+                GraphModel.Default_X_Axis_Denominator, GraphModel.Default_Y_Axis_Denominator);
             MyGraphModel.SetAxisLayout(AxisLayoutX.BottomAttached, AxisLayoutY.LeftAttached);
             MyGraphView = new GraphView(MyGraphModel, MyCanvas, MyCanvasBackground);
 
@@ -69,8 +70,8 @@ namespace TrajectoryCalcMain
             DrawTrajectorySetup();
 
             MyBall = new Trajectory();
-            MyBallGraphic.Height = 16;
-            MyBallGraphic.Width = 16;
+            MyBallGraphic.Height = BallDiameter;
+            MyBallGraphic.Width = BallDiameter;
             MyBallGraphic.Fill = new SolidColorBrush(ColorTool.BLACK);
 
             MyTimer = new DispatcherTimer();
@@ -555,17 +556,17 @@ namespace TrajectoryCalcMain
                     VelocityLabel.Content = "Velocity (m/s)";
                     break;
                 case 1: //fps
-                    VelocityConversionFactor = 0.304800029199719;
+                    VelocityConversionFactor = Units.FeetPerSec_to_MeterPerSec;
                     VelocityInputLabel.Content = "Velocity (fps)";
                     VelocityLabel.Content = "Velocity (fps)";
                     break;
                 case 2: //mph
-                    VelocityConversionFactor = 0.447040082216873;
+                    VelocityConversionFactor = Units.MilesPerHour_to_MeterPerSec;
                     VelocityInputLabel.Content = "Velocity (mph)";
                     VelocityLabel.Content = "Velocity (mph)";
                     break;
                 case 3: //km/h
-                    VelocityConversionFactor = 0.277777777778;
+                    VelocityConversionFactor = Units.KilometerPerHour_ToMeterSec;
                     VelocityInputLabel.Content = "Velocity (km/h)";
                     VelocityLabel.Content = "Velocity (km/h)";
                     break;
@@ -594,7 +595,7 @@ namespace TrajectoryCalcMain
                     MaxHeightLabel.Content = "Max Height (m)";
                     break;
                 case 1: //feet
-                    DistanceConversionFactor = 0.3047999902464;
+                    DistanceConversionFactor = Units.Foot_to_Meter;
                     InitialHeightInputLabel.Content = "Y (ft)";
                     InitialHeightLabel.Content = "Y (ft)";
                     RangeLabel.Content = "Range (ft)";

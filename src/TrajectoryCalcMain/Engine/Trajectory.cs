@@ -169,7 +169,7 @@ namespace TrajectoryCalcMain.Engine
             return velocity * Math.Sin(angle);
         }
 
-        public static double GetTime_Give_VerticalVelocity_And_MaxHeight(double initial_vertical_velocity, double max_height, double final_velocity = 0, double g = -9.8)
+        public static double GetTime_Give_VerticalVelocity_And_MaxHeight(double initial_vertical_velocity, double max_height, double final_velocity = 0, double g = World.EarthG)
         {
             // The max_height argument is unused. With vy = 9.8 and g = -9.8, the time is 1 s.
             return (final_velocity - initial_vertical_velocity) / g;

@@ -11,7 +11,7 @@ namespace TrajectoryCalcMain.Engine
         #endregion
 
         #region World
-        public static double G = -9.8;
+        public static double G = EarthG;
         public static bool GridShow = false;
         #endregion
 
