@@ -493,8 +493,7 @@ namespace TrajectoryCalcMain
 
         private void PlotDeltaTimeButton_Click(object sender, RoutedEventArgs e)
         {
-            Trajectory ball = new Trajectory();
-            ball = TrajectorySetup.Clone();
+            Trajectory ball = TrajectorySetup.Clone();
             ball.Diameter = DotDiameter;
             ball.Color = ColorTool.ORANGE;
             string dtString = PlotDeltaTimeComboBox.Text;

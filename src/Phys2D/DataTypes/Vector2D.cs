@@ -162,13 +162,11 @@ namespace Phys2D.DataTypes
 
         public static string NormalizeToString(Vector2D v)
         {
-            string normVString = "";
             // The magnitude is rounded to two decimals for display. For example, (3, 4) gives
             // "<3/5, 4/5>", with the division left unevaluated.
             double magnitute = Math.Round(Vector2D.Magnitude(v), 2);
-            normVString += "<" + v.X.ToString() + "/" + magnitute.ToString() + ", "
+            return "<" + v.X.ToString() + "/" + magnitute.ToString() + ", "
                 + v.Y.ToString() + "/" + magnitute.ToString() + ">";
-            return normVString;
         }
 
         public static Vector2D operator +(Vector2D u, Vector2D v) 
@@ -202,7 +200,7 @@ namespace Phys2D.DataTypes
 
         public static Vector2D operator *(Vector2D a, double b)
         {
-            return new Vector2D((double)(a.X * b), (double)(a.Y * b));
+            return new Vector2D(a.X * b, a.Y * b);
         }
 
         public static Vector2D operator *(int scalar, Vector2D v)
@@ -217,7 +215,7 @@ namespace Phys2D.DataTypes
 
         public static Vector2D operator *(double scalar, Vector2D v)
         {
-            return new Vector2D((double)(v.X * scalar), (double)(v.Y * scalar));
+            return new Vector2D(v.X * scalar, v.Y * scalar);
         }
     }
 }

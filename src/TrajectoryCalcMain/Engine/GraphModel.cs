@@ -148,7 +148,7 @@ namespace TrajectoryCalcMain.Engine
                 width -= GridStep;
                 integral++;
             }
-            double remainder = (double)width / GridStep;
+            double remainder = width / GridStep;
             return 0 - (integral + remainder);
         }
 
@@ -161,7 +161,7 @@ namespace TrajectoryCalcMain.Engine
                 width -= GridStep;
                 integral++;
             }
-            double remainder = (double)width / GridStep;
+            double remainder = width / GridStep;
             return integral + remainder;
         }
 
@@ -190,7 +190,7 @@ namespace TrajectoryCalcMain.Engine
                 height -= GridStep;
                 integral++;
             }
-            double remainder = (double)height / GridStep;
+            double remainder = height / GridStep;
             return integral + remainder;
         }
 
@@ -203,7 +203,7 @@ namespace TrajectoryCalcMain.Engine
                 height -= GridStep;
                 integral++;
             }
-            double remainder = (double)height / GridStep;
+            double remainder = height / GridStep;
             return integral + remainder;
         }
 
