@@ -283,7 +283,7 @@ namespace TrajectoryCalcMain
 
         private void DrawCircle(Point2D p, Ellipse graphic)
         {
-            Point2D newP = MyGraphModel.TransfromPoint(p, DistanceConversionFactor);
+            Point2D newP = MyGraphModel.TransformPoint(p, DistanceConversionFactor);
             // Points that fall outside the canvas are not added at all.
             if (!PlotView.IsInBounds(newP.X, newP.Y, MyCanvas.ActualHeight, MyCanvas.ActualWidth)) return;
             Canvas.SetLeft(graphic, newP.X - graphic.Width / 2);
@@ -337,7 +337,7 @@ namespace TrajectoryCalcMain
         {
             // World coordinates are scaled to pixels, and dividing by the distance factor puts
             // them in the selected display unit.
-            return (System.Drawing.Point)MyGraphModel.TransfromPoint(new Point2D(x, y), DistanceConversionFactor);
+            return (System.Drawing.Point)MyGraphModel.TransformPoint(new Point2D(x, y), DistanceConversionFactor);
         }
 
         //Animation and Physics Calcs
@@ -445,7 +445,7 @@ namespace TrajectoryCalcMain
             catch (Exception) { }
         }
 
-        private void DisplayTrajecetoryProperties(Trajectory traj)
+        private void DisplayTrajectoryProperties(Trajectory traj)
         {
             // This converts back to the selected unit for display. For example, 27.78 m/s /
             // 0.277777777778 = 100 km/h.
@@ -666,7 +666,7 @@ namespace TrajectoryCalcMain
             // Clearing the items raises SelectionChanged with SelectedIndex -1. This guard returns
             // before indexing the list.
             if (TrajectoriesComboBox.Items.Count == 0) return;
-            DisplayTrajecetoryProperties(Trajectories[TrajectoriesComboBox.SelectedIndex]);
+            DisplayTrajectoryProperties(Trajectories[TrajectoriesComboBox.SelectedIndex]);
         }
     }
 }

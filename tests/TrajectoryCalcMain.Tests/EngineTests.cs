@@ -21,11 +21,11 @@ namespace TrajectoryCalcMain.Tests
             var model = WindowModel();
             Assert.Equal(4, model.Get_Pixels_Per_Unit());
 
-            var metres = model.TransfromPoint(new Point2D(10, 5));
+            var metres = model.TransformPoint(new Point2D(10, 5));
             Assert.Equal(40, metres.X, 9);
             Assert.Equal(20, metres.Y, 9);
 
-            var feet = model.TransfromPoint(new Point2D(10, 5), Units.Foot_to_Meter);
+            var feet = model.TransformPoint(new Point2D(10, 5), Units.Foot_to_Meter);
             Assert.Equal(40 / Units.Foot_to_Meter, feet.X, 9);
             Assert.Equal(20 / Units.Foot_to_Meter, feet.Y, 9);
         }
@@ -57,8 +57,8 @@ namespace TrajectoryCalcMain.Tests
             Assert.Equal(xZero, model.X_Zero);
             Assert.Equal(yZero, model.Y_Zero);
 
-            var origin = model.TransfromPoint(new Point2D(0, 0));
-            var point = model.TransfromPoint(new Point2D(10, 5));
+            var origin = model.TransformPoint(new Point2D(0, 0));
+            var point = model.TransformPoint(new Point2D(10, 5));
             Assert.Equal((xZero, yZero), (origin.X, origin.Y));
             Assert.Equal((xZero + 40d, yZero + 20d), (point.X, point.Y));
         }

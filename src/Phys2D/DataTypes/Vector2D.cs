@@ -156,17 +156,17 @@ namespace Phys2D.DataTypes
         public static Vector2D Normalize(Vector2D v)
         {
             // A zero vector yields NaN components.
-            double magnitute = Vector2D.Magnitude(v);
-            return new Vector2D(v.X / magnitute, v.Y / magnitute);
+            double magnitude = Vector2D.Magnitude(v);
+            return new Vector2D(v.X / magnitude, v.Y / magnitude);
         }
 
         public static string NormalizeToString(Vector2D v)
         {
             // The magnitude is rounded to two decimals for display. For example, (3, 4) gives
             // "<3/5, 4/5>", with the division left unevaluated.
-            double magnitute = Math.Round(Vector2D.Magnitude(v), 2);
-            return "<" + v.X.ToString() + "/" + magnitute.ToString() + ", "
-                + v.Y.ToString() + "/" + magnitute.ToString() + ">";
+            double magnitude = Math.Round(Vector2D.Magnitude(v), 2);
+            return "<" + v.X.ToString() + "/" + magnitude.ToString() + ", "
+                + v.Y.ToString() + "/" + magnitude.ToString() + ">";
         }
 
         public static Vector2D operator +(Vector2D u, Vector2D v) 

@@ -220,7 +220,7 @@ namespace TrajectoryCalcMain.Engine
         /// <summary>
         /// A conversion_factor of zero makes 1/conversion_factor infinite.
         /// </summary>
-        public Point2D TransfromPoint(Point2D p, double conversion_factor = 1)
+        public Point2D TransformPoint(Point2D p, double conversion_factor = 1)
         {
             var real_x = X_Zero + p.X * Get_Pixels_Per_Unit() * (1d / conversion_factor);
             var real_y = Y_Zero + p.Y * Get_Pixels_Per_Unit() * (1d / conversion_factor);

@@ -37,9 +37,9 @@ namespace TrajectoryCalcMain.Engine
                 DrawAxis_Y();
 
             if (MyGraphModel.X_Axis_Numbers_Show)
-                DrawAxix_X_Numbers();
+                DrawAxis_X_Numbers();
             if(MyGraphModel.Y_Axis_Numbers_Show)
-                DrawAxix_Y_Numbers();
+                DrawAxis_Y_Numbers();
         }
 
         private void DrawGrid()
@@ -94,7 +94,7 @@ namespace TrajectoryCalcMain.Engine
         /// Labels are drawn 12 pixels below Y_Zero in canvas coordinates. Since the text is flipped
         /// by DrawText, the canvas is evidently rendered with its y axis inverted.
         /// </summary>
-        private void DrawAxix_X_Numbers()
+        private void DrawAxis_X_Numbers()
         {
             double xStart = MyGraphModel.X_Zero;
             double yStart = MyGraphModel.Y_Zero + 12;
@@ -126,7 +126,7 @@ namespace TrajectoryCalcMain.Engine
             }
         }
 
-        private void DrawAxix_Y_Numbers()
+        private void DrawAxis_Y_Numbers()
         {
             double xStart = MyGraphModel.X_Zero;
             double yStart = MyGraphModel.Y_Zero;
